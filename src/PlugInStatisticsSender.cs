@@ -42,7 +42,7 @@ namespace Dial.Css.Api.Client.PlugIns
             // The article must not be null. InternalIdentifier is left at its empty default, and
             // the UTC time uses invariant formatting, so the host culture does not change the
             // text.
-            var t = new ArticleInfo
+            var articleInfo = new ArticleInfo
             {
                 CssApiManufacturer = _manufacturerName,
                 DateTime = DateTime.UtcNow.ToString(CultureInfo.InvariantCulture),
@@ -51,7 +51,7 @@ namespace Dial.Css.Api.Client.PlugIns
             };
 
             // The tool and action go out as enum member names.
-            await _client.SendAsync(_toolName.ToString(), action.ToString(), _manufacturerName, t).ConfigureAwait(false);
+            await _client.SendAsync(_toolName.ToString(), action.ToString(), _manufacturerName, articleInfo).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Dial.Css.Api.Client.PlugIns
         /// </summary>
         public async Task SendPlugInStartStatistics(int lcid, int displayWith, int displayHeight, string userAgent, string country)
         {
-            var t = new PlugInStartInfo
+            var plugInStartInfo = new PlugInStartInfo
             {
                 CssApiManufacturer = _manufacturerName,
                 DateTime = DateTime.UtcNow.ToString(CultureInfo.InvariantCulture),
@@ -79,7 +79,7 @@ namespace Dial.Css.Api.Client.PlugIns
                 Country = country,
             };
 
-            await _client.SendAsync(_toolName.ToString(), PlugInAction.PlugInStart.ToString(), _manufacturerName, t).ConfigureAwait(false);
+            await _client.SendAsync(_toolName.ToString(), PlugInAction.PlugInStart.ToString(), _manufacturerName, plugInStartInfo).ConfigureAwait(false);
         }
     }
 }
